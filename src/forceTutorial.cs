@@ -1,0 +1,7 @@
+using UnityEngine.SceneManagement;
+
+public static class forceTutorial
+{
+    public static bool tutorialDone = false;
+    static Scene[] scenes = new Scene[SceneManager.sceneCountInBuildSettings];
+}
