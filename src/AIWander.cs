@@ -23,7 +23,7 @@ public class AIWander : MonoBehaviour {
 
     private float pauseUntil = 1.0f;
 
-    bool pause = true;
+    bool pause = false;
 
     private void Awake() {
         navMeshAgent = GetComponent<UnityEngine.AI.NavMeshAgent>();

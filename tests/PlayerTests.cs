@@ -81,4 +81,31 @@ public class PlayerTests : Level
             Near(new Vector3(p.x, p.x + 2 * p.z, p.z), sampling.vert[i]);
         }
     }
+
+    [Fact]
+    public void WanderingPicksNearbyPointsAfterPausesAndHeadsHomeWhenStrayed()
+    {
+        var mob = Obj("wanderer");
+        var agent = mob.AddComponent<NavMeshAgent>();
+        Add<AIWander>(mob, ("wanderRadius", 10f), ("minPausePeriod", 1f), ("maxPausePeriod", 2f),
+            ("minTravelDistance", 2f), ("maxTravelDistance", 4f));
+        Steps(45);
+        Near(Vector3.zero, mob.transform.position);
+        Steps(10);
+        var first = agent.destination;
+        float travel = Vector3.Distance(first, Vector3.zero);
+        Assert.InRange(travel, 2f, 4f);
+        Steps(40);
+        Assert.Equal(first, agent.destination);
+        Steps(60);
+        Assert.NotEqual(first, agent.destination);
+
+        mob.transform.position = new Vector3(50, 0, 0);
+        agent.isStopped = true;
+        for (int i = 0; i < 500; i++)
+        {
+            Steps(1);
+            Assert.True(agent.destination.x <= 50, $"went to {agent.destination}");
+        }
+    }
 }
