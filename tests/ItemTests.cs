@@ -1,4 +1,3 @@
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -103,7 +102,7 @@ public class ItemTests : Level
     [InlineData(80, 100, "Wow you found them all")]
     public void FinalScoreGivesThePercentageAndTheMessageOfItsBand(int collected, float percent, string message)
     {
-        typeof(Scoring).GetField("numItemsCollected", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, collected);
+        Static("Scoring", "numItemsCollected", collected);
         var end = Obj("end").AddComponent<Text>();
         var final = Add<finalScore>(end.gameObject, ("endText", end));
         Steps(1);

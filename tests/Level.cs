@@ -1,5 +1,6 @@
 // Builds scenes as the engine would hold them and steps their frames through the engine stand-in.
 using System;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -30,6 +31,10 @@ public abstract class Level
         foreach (var (field, value) in fields) Engine.Set(component, field, value);
         return component;
     }
+
+    // Sets a static counter of the game, as a new game would start it.
+    protected static void Static(string type, string field, object value) =>
+        System.Type.GetType(type + ", Game").GetField(field, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).SetValue(null, value);
 
     protected static void Steps(int frames, float deltaTime = 0.02f)
     {
