@@ -7,7 +7,7 @@ namespace UnityEngine
 {
     public class Animator : Behaviour
     {
-        readonly Dictionary<string, bool> parameters = new Dictionary<string, bool>();
+        Dictionary<string, bool> parameters = new Dictionary<string, bool>();
         string state = "";
         float stateLength = 1f;
 
@@ -21,7 +21,7 @@ namespace UnityEngine
         internal override Component Clone(GameObject owner)
         {
             var clone = (Animator)base.Clone(owner);
-            foreach (var p in parameters) clone.parameters[p.Key] = p.Value;
+            clone.parameters = new Dictionary<string, bool>(parameters);
             return clone;
         }
     }
