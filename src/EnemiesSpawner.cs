@@ -37,9 +37,9 @@ public class EnemiesSpawner : MonoBehaviour
             
             spawnPosition += (spawnOrigin + transform.position);
             
-            spawnPosition.y = terrain.SampleHeight(spawnPosition);
+            spawnPosition.y = terrain.SampleHeight(spawnPosition) + transform.position.y;
             
-            enemyInstance = Instantiate(enemiesPrefabs[Mathf.FloorToInt(Random.value * enemiesPrefabs.Length)],
+            enemyInstance = Instantiate(enemiesPrefabs[Random.Range(0, enemiesPrefabs.Length)],
                 spawnPosition, Quaternion.identity);
             
             enemyInstance.transform.SetParent(transform);

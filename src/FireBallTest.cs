@@ -74,24 +74,24 @@ public class FireBallTest : MonoBehaviour
         float z = Mathf.Sqrt(1 - Mathf.Pow(x, 2));
 
         //assigns the values based on changes in angles to vary x and z, then goes off of the players offset. 
-        if (fireBallAngle > 0 && fireBallAngle < 90)
+        if (fireBallAngle >= 0 && fireBallAngle <= 90)
         {
             fireBallPosition.x = x + playerLocation.transform.position.x;
             fireBallPosition.z = z + playerLocation.transform.position.z;
         
             
         }
-        else if (fireBallAngle > 90 && fireBallAngle < 180)
+        else if (fireBallAngle > 90 && fireBallAngle <= 180)
         {
             fireBallPosition.x = x + playerLocation.transform.position.x;
             fireBallPosition.z = -z + playerLocation.transform.position.z;
         }
-        else if (fireBallAngle < 0 && fireBallAngle > -90)
+        else if (fireBallAngle < 0 && fireBallAngle >= -90)
         {
             fireBallPosition.x = x + playerLocation.transform.position.x;
             fireBallPosition.z = z + playerLocation.transform.position.z;
         }
-        else if (fireBallAngle < -90 && fireBallAngle > -180)
+        else if (fireBallAngle < -90 && fireBallAngle >= -180)
         {
             fireBallPosition.x = x + playerLocation.transform.position.x;
             fireBallPosition.z = -z + playerLocation.transform.position.z;

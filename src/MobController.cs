@@ -32,8 +32,9 @@ public class MobController : MonoBehaviour
             mobHP.DecreaseHealth(damage);
         }
 
-        else
+        else if (mobHP.GetHealthStat() > 0)
         {
+            mobHP.DecreaseHealth(damage);
             if (drop != null)
             {
                 drop.DropItemInPlace();

@@ -14,11 +14,11 @@ public class buffStats : MonoBehaviour
     void Start()
     {
         yellowSpent = collectedItemsYellow.itemsSpent;
-        increaseYellowBuff();
+        increaseYellowBuff(yellowSpent);
         redSpent = collectedItemsRed.itemsSpent;
         increaseRedBuff();
         greenSpent = collectedItemsGreen.itemsSpent;
-        increaseGreenBuff();
+        increaseGreenBuff(greenSpent);
     }
 
     // Update is called once per frame
@@ -26,8 +26,8 @@ public class buffStats : MonoBehaviour
     {
         if(yellowSpent < collectedItemsYellow.itemsSpent)
         {
+            increaseYellowBuff(collectedItemsYellow.itemsSpent - yellowSpent);
             yellowSpent = collectedItemsYellow.itemsSpent;
-            increaseYellowBuff();
         }
         if(redSpent < collectedItemsRed.itemsSpent)
         {
@@ -36,14 +36,14 @@ public class buffStats : MonoBehaviour
         }
         if (greenSpent < collectedItemsGreen.itemsSpent)
         {
+            increaseGreenBuff(collectedItemsGreen.itemsSpent - greenSpent);
             greenSpent = collectedItemsGreen.itemsSpent;
-            increaseGreenBuff();
         }
     }
 
-    void increaseYellowBuff()
+    void increaseYellowBuff(int spent)
     {
-        navSpeed.speed += (int)(.5f * yellowSpent);
+        navSpeed.speed += .5f * spent;
     }
     void increaseRedBuff()
     {
@@ -53,8 +53,8 @@ public class buffStats : MonoBehaviour
         print(fireballDamage.GetDamageStat() + " fireballDamage post buff");
     }
 
-    void increaseGreenBuff()
+    void increaseGreenBuff(int spent)
     {
-        alienHP.increaseHealth(greenSpent * 4);
+        alienHP.increaseHealth(spent * 4);
     }
 }

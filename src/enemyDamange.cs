@@ -71,6 +71,7 @@ public class enemyDamange : MonoBehaviour
     //function called that defines what happens when overlapping an object
     private void OnTriggerStay(Collider other)
     {
+        if (other.gameObject.tag != "Enemy") return;
         canBeHit = true;
         
         timer -= Time.deltaTime;

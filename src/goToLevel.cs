@@ -26,7 +26,7 @@ public class goToLevel : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        transform.Rotate(Vector3.up * (Time.deltaTime + 2f), Space.World);
+        transform.Rotate(Vector3.up * (Time.deltaTime * 2f), Space.World);
         degrees = counter * 1.1f;
         if (collided == true)
         {

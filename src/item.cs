@@ -16,7 +16,7 @@ public class item : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        transform.Rotate(Vector3.up * (Time.deltaTime + 2f), Space.World);
+        transform.Rotate(Vector3.up * (Time.deltaTime * 2f), Space.World);
     }
     void OnCollisionEnter(Collision col)
     {

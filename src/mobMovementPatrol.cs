@@ -154,7 +154,7 @@ public class mobMovementPatrol : MonoBehaviour
                 else
                 {
 
-                    return false;
+                    continue;
 
 
                 }

@@ -35,13 +35,13 @@ void LateUpdate() {
 
     if(!onBridge)
 	{
-		height = terrain.SampleHeight(transform.position);
+		height = terrain.SampleHeight(transform.position) + terrain.transform.position.y;
 	}
 	
 	transform.position = new Vector3(transform.position.x, height, transform.position.z);
    
-    height_xminus = terrain.SampleHeight(transform.position - deltaH * transform.right);
-    height_zminus = terrain.SampleHeight(transform.position - deltaH * transform.forward);
+    height_xminus = terrain.SampleHeight(transform.position - deltaH * transform.right) + terrain.transform.position.y;
+    height_zminus = terrain.SampleHeight(transform.position - deltaH * transform.forward) + terrain.transform.position.y;
 
     gradient = new Vector3( (height - height_xminus) / deltaH, -1, (height - height_zminus) / deltaH );
 	}

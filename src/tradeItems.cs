@@ -52,7 +52,7 @@ public class tradeItems : MonoBehaviour
             print(collectedItemsYellow.itemsSpent + " items spent final");
             purchasedSuccessfulText.text = "You successfully purchased\n"
                 + (collectedItemsYellow.itemsSpent - canPurchaseInt) + " Yellow items!";
-            purchasedSuccesfulObject.SetActive(true);
+            purchasedSuccesfulObject.SetActive(collectedItemsYellow.itemsSpent > canPurchaseInt);
         }
         else if (collectedItemsRed.canPurchase)
         {
@@ -78,7 +78,7 @@ public class tradeItems : MonoBehaviour
             }
             print(amountInt + " Red items spent this purchase");
             print(collectedItemsRed.itemsSpent + " items spent final");
-            purchasedSuccesfulObject.SetActive(true);
+            purchasedSuccesfulObject.SetActive(collectedItemsRed.itemsSpent > canPurchaseInt);
 
             purchasedSuccessfulText.text = "You successfully purchased\n"
                 + (collectedItemsRed.itemsSpent - canPurchaseInt) + " Red items!";
@@ -110,7 +110,7 @@ public class tradeItems : MonoBehaviour
             print(collectedItemsGreen.itemsSpent + " items spent final");
             purchasedSuccessfulText.text = "You successfully purchased\n"
                 + (collectedItemsGreen.itemsSpent - canPurchaseInt) + " Green items!";
-            purchasedSuccesfulObject.SetActive(true);
+            purchasedSuccesfulObject.SetActive(collectedItemsGreen.itemsSpent > canPurchaseInt);
         }
     }
 

@@ -90,7 +90,9 @@ public class CombatTests : Level
     public void KillingHitDropsTheItemStopsTheMobPlaysDieAndDestroysItAfterTheAnimation()
     {
         var mob = Mob(4, 4);
-        Add<DropItem>(mob, ("redItem", Engine.Prefab("redItem")));
+        var item = Engine.Prefab("redItem");
+        item.tag = "red";
+        Add<DropItem>(mob, ("redItem", item));
         mob.GetComponent<Animator>().Play("walk", 1.5f);
         Steps(1);
         var controller = mob.GetComponent<MobController>();
@@ -99,6 +101,9 @@ public class CombatTests : Level
         Assert.Null(GameObject.Find("redItem(Clone)"));
         controller.Hit(6);
         Near(new Vector3(4, 3, 4), GameObject.Find("redItem(Clone)").transform.position);
+        controller.Hit(6);
+        Assert.Equal(0, mob.GetComponent<MobHealth>().GetHealthStat());
+        Assert.Single(GameObject.FindGameObjectsWithTag("red"));
         Assert.True(mob.GetComponent<NavMeshAgent>().isStopped);
         Assert.True(mob.GetComponent<Animator>().GetBool("die"));
         Steps(79);

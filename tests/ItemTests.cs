@@ -39,7 +39,7 @@ public class ItemTests : Level
         var collider = mover.AddComponent<CapsuleCollider>();
         mover.AddComponent<moveItem>();
         Steps(1);
-        Near(2.02f, Quaternion.Angle(Quaternion.identity, spinner.transform.rotation));
+        Near(0.04f, Quaternion.Angle(Quaternion.identity, spinner.transform.rotation));
         Assert.True(mover.transform.position.y < 2);
         Steps(260);
         Assert.False(collider.enabled);

@@ -14,7 +14,7 @@ public class LevelTests : Level
         var steering = player.AddComponent<ClickNavAgentMovement>();
         var portal = Obj("portal", 2, 1, 0);
         Add<goToLevel>(portal, ("nextLevel", "level2"));
-        Steps(5);
+        Steps(5, 1f);
         Assert.True(Quaternion.Angle(Quaternion.identity, portal.transform.rotation) > 5);
         portal.SendMessage("OnCollisionEnter", new Collision(player));
         Steps(1);

@@ -153,5 +153,10 @@ public class TradeTests : Level
         Near(speed + 1, agent.speed);
         Assert.Equal(6, damage.GetDamageStat());
         Near(104, health.health);
+        Static("collectedItemsYellow", "numItemsSpent", 3);
+        Static("collectedItemsGreen", "numItemsSpent", 2);
+        Steps(1);
+        Near(speed + 1.5f, agent.speed);
+        Near(108, health.health);
     }
 }

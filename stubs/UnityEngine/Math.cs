@@ -111,6 +111,7 @@ namespace UnityEngine
         public static void InitState(int seed) => source = new System.Random(seed);
         public static float value => (float)source.NextDouble();
         public static float Range(float min, float max) => min + (max - min) * value;
+        public static int Range(int min, int max) => source.Next(min, max);
 
         public static Vector3 onUnitSphere
         {
