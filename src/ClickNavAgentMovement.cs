@@ -33,9 +33,9 @@ public class ClickNavAgentMovement : MonoBehaviour {
             lookPosition.x = Input.mousePosition.x - Screen.width / 2.0f;
             lookPosition.z = Input.mousePosition.y - Screen.height / 2.0f;
 
-            // 57.29578 converts radians to degrees. Atan2(x, z) measures from screen up, so a
-            // cursor 100 pixels right of centre gives 90 and the agent faces +x.
-            lookAngle = 57.29578f * Mathf.Atan2(lookPosition.x, lookPosition.z);
+            // Atan2(x, z) measures from screen up, so a cursor 100 pixels right of centre gives 90
+            // and the agent faces +x.
+            lookAngle = Mathf.Rad2Deg * Mathf.Atan2(lookPosition.x, lookPosition.z);
             transform.rotation = Quaternion.Euler(0.0f, lookAngle, 0.0f);
 
             destinationRay = new Ray(transform.position, lookPosition.normalized);

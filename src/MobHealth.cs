@@ -104,7 +104,7 @@ public class MobHealth : MonoBehaviour
     //gets the percentage of health left
     public float GetPercentofHPLeft()
     {
-        return ((float)healthStat) / (float)maxHP;
+        return (float)healthStat / maxHP;
     }
        
 }

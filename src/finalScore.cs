@@ -22,7 +22,7 @@ public class finalScore : MonoBehaviour
         //if you know basic math then you understand what is going on here because the percentage needs to work for 
         //any amount of items collected
         
-        percentage = ((float)numItems)/((float)totalItems);
+        percentage = (float)numItems / totalItems;
         percentage = Mathf.Round(percentage * 100);
         //making sure it does not go over 100 because of clamping problems
         if(percentage > 100)
