@@ -7,7 +7,7 @@ public class MobAttack : MonoBehaviour
     [SerializeField]
     private GameObject player;
 
-    private MobMovement distance;
+    private MobMovement mobMovement;
     
     bool playerInRange;
     
@@ -21,7 +21,7 @@ public class MobAttack : MonoBehaviour
     private void Awake()
     {
         player = GameObject.FindGameObjectWithTag("Player");
-        distance = GetComponent<MobMovement>();
+        mobMovement = GetComponent<MobMovement>();
         anim = GetComponent<Animator>();
     }
 
@@ -30,7 +30,7 @@ public class MobAttack : MonoBehaviour
         timer += Time.deltaTime;
         
 
-        if (distance.GetDistanceFromPlayer() < 3)
+        if (mobMovement.GetDistanceFromPlayer() < 3)
         {
             playerInRange = true;
         }

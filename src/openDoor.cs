@@ -15,7 +15,7 @@ public class openDoor : MonoBehaviour
     Vector3 pointOnThePlane;
     public GameObject[] enemies;
 
-    bool flag = true;
+    bool enemiesRemain = true;
 
 
     // Start is called before the first frame update
@@ -39,21 +39,17 @@ public class openDoor : MonoBehaviour
 
 
 
-        int x = 0;
-
-
-        flag = false;
-        x = 0;
-        for (; x < enemies.Length; x++)
+        enemiesRemain = false;
+        for (int x = 0; x < enemies.Length; x++)
         {
             if (enemies[x] != null)
             {
-                flag = true;
+                enemiesRemain = true;
             }
         }
 
 
-        if (!flag)
+        if (!enemiesRemain)
         {
             allEnemiesDestroyed = true;
 
