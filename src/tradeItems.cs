@@ -24,13 +24,13 @@ public class tradeItems : MonoBehaviour
 
     public void trade()
     {
-        int canPurchaseInt = 0;
+        int spentBefore = 0;
         if (collectedItemsYellow.canPurchase)
         {
-            canPurchaseInt = collectedItemsYellow.itemsSpent;
+            spentBefore = collectedItemsYellow.itemsSpent;
             for (int i = 0; i < amountInt; i++)
             {
-                if (collectedItemsYellow.itemsSpent >= 25 || collectedItemsYellow.itemsCollected == collectedItemsYellow.itemsSpent)
+                if (collectedItemsYellow.itemsSpent >= collectedItemsYellow.totalItems || collectedItemsYellow.itemsCollected == collectedItemsYellow.itemsSpent)
                 {
                     cannotTradeText.SetActive(true);
                     break;
@@ -51,17 +51,17 @@ public class tradeItems : MonoBehaviour
             print(amountInt + " Yellow items spent this purchase");
             print(collectedItemsYellow.itemsSpent + " items spent final");
             purchasedSuccessfulText.text = "You successfully purchased\n"
-                + (collectedItemsYellow.itemsSpent - canPurchaseInt) + " Yellow items!";
-            purchasedSuccesfulObject.SetActive(collectedItemsYellow.itemsSpent > canPurchaseInt);
+                + (collectedItemsYellow.itemsSpent - spentBefore) + " Yellow items!";
+            purchasedSuccesfulObject.SetActive(collectedItemsYellow.itemsSpent > spentBefore);
         }
         else if (collectedItemsRed.canPurchase)
         {
-            canPurchaseInt = collectedItemsRed.itemsSpent;
+            spentBefore = collectedItemsRed.itemsSpent;
 
             for (int i = 0; i < amountInt; i++)
             {
                 print(collectedItemsRed.itemsSpent);
-                if (collectedItemsRed.itemsSpent >= 25 || collectedItemsRed.itemsCollected == collectedItemsRed.itemsSpent)
+                if (collectedItemsRed.itemsSpent >= collectedItemsRed.totalItems || collectedItemsRed.itemsCollected == collectedItemsRed.itemsSpent)
                 {
                     cannotTradeText.SetActive(true);
                     break;
@@ -78,20 +78,20 @@ public class tradeItems : MonoBehaviour
             }
             print(amountInt + " Red items spent this purchase");
             print(collectedItemsRed.itemsSpent + " items spent final");
-            purchasedSuccesfulObject.SetActive(collectedItemsRed.itemsSpent > canPurchaseInt);
+            purchasedSuccesfulObject.SetActive(collectedItemsRed.itemsSpent > spentBefore);
 
             purchasedSuccessfulText.text = "You successfully purchased\n"
-                + (collectedItemsRed.itemsSpent - canPurchaseInt) + " Red items!";
+                + (collectedItemsRed.itemsSpent - spentBefore) + " Red items!";
 
 
         }
         else if (collectedItemsGreen.canPurchase)
         {
-            canPurchaseInt = collectedItemsGreen.itemsSpent;
+            spentBefore = collectedItemsGreen.itemsSpent;
             for (int i = 0; i < amountInt; i++)
             {
                 print(collectedItemsGreen.itemsSpent);
-                if (collectedItemsGreen.itemsSpent >= 25 || collectedItemsGreen.itemsCollected == collectedItemsGreen.itemsSpent)
+                if (collectedItemsGreen.itemsSpent >= collectedItemsGreen.totalItems || collectedItemsGreen.itemsCollected == collectedItemsGreen.itemsSpent)
                 {
                     cannotTradeText.SetActive(true);
                     break;
@@ -109,8 +109,8 @@ public class tradeItems : MonoBehaviour
             print(amountInt + " Green items spent this purchase");
             print(collectedItemsGreen.itemsSpent + " items spent final");
             purchasedSuccessfulText.text = "You successfully purchased\n"
-                + (collectedItemsGreen.itemsSpent - canPurchaseInt) + " Green items!";
-            purchasedSuccesfulObject.SetActive(collectedItemsGreen.itemsSpent > canPurchaseInt);
+                + (collectedItemsGreen.itemsSpent - spentBefore) + " Green items!";
+            purchasedSuccesfulObject.SetActive(collectedItemsGreen.itemsSpent > spentBefore);
         }
     }
 
